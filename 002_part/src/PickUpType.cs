@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum PickUpType
+{
+	None,
+	Magnet,
+	Shild,
+	RunNoLimit
+}
