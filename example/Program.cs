@@ -85,7 +85,7 @@ class Program
 		{
 			MainTask t = challenge.tasks[i];
 			string line = "  " + (i + 1) + ". " + string.Format(t.description, t.limmit);
-			if (t.subTask != null)
+			if (t.subTask != null && t.subTask.description != "")
 			{
 				line += " " + string.Format(t.subTask.description, t.subTask.value);
 			}
