@@ -222,9 +222,9 @@ public class ChallengeController : Singleton<ChallengeController> {
 				mt3.isLimmitBuilded = true;
 				mt3.isPerSession = pfc.isperSession3;
 			}
-			// A predefined tier is used only when all three slots exist; entries with null second
-			// and third tasks fall through to random generation, and the single copy made above is
-			// discarded rather than kept as one of the three.
+			// A predefined tier is used whole only when all three slots exist; for entries with null
+			// second and third tasks the copy made above is kept as the first task and the missing
+			// ones are generated below.
 			if(mt1 != null && mt2 != null && mt3 != null){
 				hasPreDef = true;
 				c.task1 = mt1;
@@ -915,8 +915,8 @@ public class ChallengeController : Singleton<ChallengeController> {
 		// subTasks later and so never enter these lists.
 		MakeSubTasksForMainTaks();
 
-		// Keys are the shifted tier from BuildNextChallenge; tiers without a full three-task entry
-		// are generated randomly.
+		// Keys are the shifted tier from BuildNextChallenge; tiers without an entry are generated
+		// randomly, and an entry with only task1 gets its other two tasks generated.
 		predefChallenge[0] = new PredefChallange(new Challenge(0, tutors[0], tutors[1], tutors[2],rewardInfo[0]), 1,1,1, false,false, false);
 		predefChallenge[1] = new PredefChallange(new Challenge(1, MakeRitchLandForm("REACH_MOUNT",2), m1,m3,rewardInfo[1]), 1, 6000,100, false, false, false);
 		predefChallenge[2] = new PredefChallange(new Challenge(2, m11, m3,m2,rewardInfo[2]), 5, 500,1000, false, false, false);
@@ -926,8 +926,8 @@ public class ChallengeController : Singleton<ChallengeController> {
 		predefChallenge[6] = new PredefChallange(new Challenge(6, m11, m1,m3,rewardInfo[6]), 7, 75000,400, false, false, true);
 		predefChallenge[7] = new PredefChallange(new Challenge(7, m10, MakeRitchLandForm("REACH_LAVA",3),m3,rewardInfo[7]), 750, 1,900, false, false, false);
 		predefChallenge[8] = new PredefChallange(new Challenge(8, MakeKeepAnimForm(40, true), m2,MakeRitchLandForm("REACH_SNOW",4),rewardInfo[8]), 40, 1500,1, false, true, false);
-		// These single-task entries have only task1 set, so they are never used by
-		// BuildNextChallenge; on load GetPreDefTasks still keeps their first slot.
+		// These single-task entries have only task1 set: BuildNextChallenge keeps it as the first
+		// task and generates the other two; on load GetPreDefTasks keeps the same first slot.
 		predefChallenge[14] = new PredefChallange(new Challenge(14, MakeSoulWhileDead(SubTask.Type.TYPE_END), null, null,rewardInfo[0]), 10,0,0, false, false,false);
 		predefChallenge[22] = new PredefChallange(new Challenge(22, MakeSoulWhileDead(SubTask.Type.TYPE_END), null, null,rewardInfo[0]), 10,0,0, true,true,true);
 		predefChallenge[39] = new PredefChallange(new Challenge(39, MakeSoulWhileDead(SubTask.Type.TYPE_END), null, null,rewardInfo[0]), 200,0,0, false, false,false);

@@ -34,7 +34,7 @@ public class CommercialController : Singleton< CommercialController >, IIntersti
 			return PlayerPrefs.GetInt("LifetimeInterstitials", 0);
 		}
 		set {
-			int local_value	= PlayerPrefs.GetInt("LifetimeInterstitials", 0) + 1;
+			int local_value	= value;
 			PlayerPrefs.SetInt("LifetimeInterstitials", local_value);
 		}
 	}
@@ -191,7 +191,7 @@ public class CommercialController : Singleton< CommercialController >, IIntersti
 			return;
 		}
 
-        Appodeal.show(Appodeal.BANNER_TOP);
+        Appodeal.show(iDisplayAtTop ? Appodeal.BANNER_TOP : Appodeal.BANNER_BOTTOM);
     }
 
     public	void		HideBannerAdvertisement()

@@ -14,6 +14,7 @@ namespace AppodealAds.Unity.Api
 		public const int BANNER = 4;
 		public const int BANNER_TOP = 8;
 		public const int REWARDED_VIDEO = 16;
+		public const int BANNER_BOTTOM = 32;
 
 		// What a rewarded video pays, as the ad dashboard would set it.
 		public static int rewardAmount = 1;
@@ -78,7 +79,7 @@ namespace AppodealAds.Unity.Api
 				default:
 					bannerShown = true;
 					bannerAtTop = adType == BANNER_TOP;
-					Console.WriteLine(bannerAtTop ? "Appodeal: banner shown at the top" : "Appodeal: banner shown");
+					Console.WriteLine(bannerAtTop ? "Appodeal: banner shown at the top" : "Appodeal: banner shown at the bottom");
 					break;
 			}
 			return true;
