@@ -1,5 +1,5 @@
 // Stand-in for Unity's Resources and TextAsset: a text asset named "X" is the file
-// Resources/X.txt beside the program, where the build copies 001_Xcode/src/Resources.
+// Resources/X.txt beside the program, where the build copies src/Resources.
 using System;
 using System.IO;
 
