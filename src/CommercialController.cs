@@ -34,8 +34,7 @@ public class CommercialController : Singleton< CommercialController >, IIntersti
 			return PlayerPrefs.GetInt("LifetimeInterstitials", 0);
 		}
 		set {
-			int local_value	= value;
-			PlayerPrefs.SetInt("LifetimeInterstitials", local_value);
+			PlayerPrefs.SetInt("LifetimeInterstitials", value);
 		}
 	}
 
