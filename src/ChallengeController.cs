@@ -96,8 +96,7 @@ public class ChallengeController : Singleton<ChallengeController> {
 		// NOTIFY_count must exist.
 		int count = int.Parse(Singleton<LocalizationController>.Instance.GetStr("NOTIFY_COUNT"));
 		for(int i=1; i<=count; i++){
-			string notif = Singleton<LocalizationController>.Instance.GetStr("NOTIFY_"+i.ToString());
-			normalStrs.Add(notif);
+			normalStrs.Add(Singleton<LocalizationController>.Instance.GetStr("NOTIFY_"+i.ToString()));
 		}
 
 		Singleton<Notification>.Instance.SetLockRandomStr(normalStrs.ToArray());
@@ -781,12 +780,11 @@ public class ChallengeController : Singleton<ChallengeController> {
 		foreach(var m in tasks){					
 			List<SubTask> arr = new List<SubTask>();
 			foreach(var  s in subTasks){
-				var subs_it = s;
 				// A subtask is offered to a main task unless its type is in that task's ignored
 				// list.
-				int i=m.ignoredSubTask.FindIndex(x => {return x == subs_it.type;});
+				int i=m.ignoredSubTask.FindIndex(x => {return x == s.type;});
 				if(i<0){
-					arr.Add(subs_it);
+					arr.Add(s);
 				}
 			}			
 			// Add throws if two main tasks share an index, so this must run once per load.
