@@ -699,13 +699,13 @@ public class ChallengeController : Singleton<ChallengeController> {
 
 		}
 
-		MainTask[] riw = new MainTask[3];
+		MainTask[] loadedTasks = new MainTask[3];
 
 		for(i=0; i<3; i++){
 			var index = SPlayerPrefs.GetInt("ri_listID"+i, 0);
 			// A predefined slot keeps its own task; otherwise a copy of the listed template is
 			// made so later generation is not affected.
-			MainTask m = riw[i] = (pd[i]!=null ?  pd[i] : new MainTask(tasks[index]));  //не создает new MainTask потому что на его основании можно будет создать новые,  все варианты челленджей есть в списке иначе идет их копирование (new)
+			MainTask m = loadedTasks[i] = (pd[i]!=null ?  pd[i] : new MainTask(tasks[index]));  //не создает new MainTask потому что на его основании можно будет создать новые,  все варианты челленджей есть в списке иначе идет их копирование (new)
 			m.counter = SPlayerPrefs.GetFloat("ri_counter"+i);
 			m.limmit = SPlayerPrefs.GetFloat("ri_limmit"+i);
 			
@@ -743,9 +743,9 @@ public class ChallengeController : Singleton<ChallengeController> {
 
 		//создает информацию о текущем  челлендже
 		challenge = new Challenge(diff, ri);			
-		challenge.task1 = riw[0];
-		challenge.task2 = riw[1];
-		challenge.task3 = riw[2];
+		challenge.task1 = loadedTasks[0];
+		challenge.task2 = loadedTasks[1];
+		challenge.task3 = loadedTasks[2];
 		challenge.tasks = new MainTask[]{challenge.task1, challenge.task2, challenge.task3};
 
 		//создает все предыдущие прогрессу челленджи если их нет на их месте пустые челленджи с фиксированной наградой
