@@ -52,7 +52,7 @@ public abstract class HostedTest : IDisposable
 		challenges.subTaskChanceFactor = new AnimationCurve(new Keyframe(0f, subTaskChance));
 		challenges.globalTaskChanceFactor = new AnimationCurve(new Keyframe(0f, 0.5f));
 		challenges.challengeGrovFactors = new AnimationCurve[6];
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < challenges.challengeGrovFactors.Length; i++)
 		{
 			challenges.challengeGrovFactors[i] = new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(10f, 5f));
 		}
